@@ -27,7 +27,7 @@ namespace Tool
         /// </summary>
         public const int IconSize = 48;
 
-        private static readonly string AppDataFolder;
+        internal static readonly string AppDataFolder;
         private static readonly string IconFolder;
         private static readonly string JsonFile;
 
