@@ -16,23 +16,16 @@ namespace Tool.Tests
     /// </summary>
     static class App
     {
-        public static readonly string Root = Directory.CreateDirectory(
-            Path.Combine(Path.GetTempPath(), "tool-tests-" + Guid.NewGuid())).FullName;
+        public static readonly string Root = Path.Combine(Path.GetTempPath(), "tool-tests-" + Guid.NewGuid());
         public static readonly string Data;
-        public static readonly string Stubs;
 
         static App()
         {
             // Under Mono, ApplicationData is $XDG_CONFIG_HOME.
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
             Data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ShortcutBar");
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            Stubs = Path.Combine(dir, "stubs");
         }
 
-        /// <summary>Empties the program's data folder.</summary>
         public static void Reset()
         {
             if (Directory.Exists(Data))
@@ -57,10 +50,10 @@ namespace Tool.Tests
             return path;
         }
 
-        public static string Picture(Color color)
+        public static string Picture(Color color, string path = null)
         {
-            string path = Path.Combine(Folder("pictures"), Guid.NewGuid() + ".png");
-            using (Bitmap bmp = new Bitmap(8, 8))
+            path = path ?? Path.Combine(Folder("pictures"), Guid.NewGuid() + ".png");
+            using (Bitmap bmp = new Bitmap(48, 48))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
                     g.Clear(color);
@@ -69,21 +62,22 @@ namespace Tool.Tests
             return path;
         }
 
-        public static FlowLayoutPanel Flow(Form1 form, int tab) =>
-            form.tabControl1.TabPages[tab].Controls.OfType<TabPageControl>().Single().FlowControl;
+        public static MyPanel[] Tiles(Form1 form, int tab) => Tab(form, tab).FlowControl.Controls.OfType<MyPanel>().ToArray();
 
-        public static MyPanel[] Tiles(Form1 form, int tab) => Flow(form, tab).Controls.OfType<MyPanel>().ToArray();
+        public static TabPageControl Tab(Form1 form, int tab) =>
+            form.tabControl1.TabPages[tab].Controls.OfType<TabPageControl>().Single();
 
         public static MyPanel AddTile(Form1 form, int tab, string name, string folder, string image = "")
         {
             MyPanel tile = new MyPanel(name, folder, Color.White, image);
-            Flow(form, tab).Controls.Add(tile);
+            Tab(form, tab).FlowControl.Controls.Add(tile);
             Application.DoEvents();
             return tile;
         }
 
+        /// <summary>A private field, such as a designer's control.</summary>
         public static T Get<T>(object owner, string field) => (T)owner.GetType()
-            .GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            .GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
         /// <summary>Raises a control's event through its protected On... method.</summary>
         public static void Raise(object control, string onEvent, EventArgs args)
@@ -99,15 +93,12 @@ namespace Tool.Tests
             }
         }
 
-        public static DragEventArgs Drop(object data, int x = 0, int y = 0) =>
-            new DragEventArgs(new DataObject(data), 0, x, y, DragDropEffects.All, DragDropEffects.None);
+        public static DragEventArgs Drop(DataObject data, int x = 0, int y = 0) =>
+            new DragEventArgs(data, 0, x, y, DragDropEffects.All, DragDropEffects.None);
 
-        public static DragEventArgs DropFiles(params string[] files) =>
-            new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+        public static DragEventArgs DropFiles(params string[] files) => Drop(new DataObject(DataFormats.FileDrop, files));
 
-        /// <summary>
-        /// Hands the next modal dialog (a MessageBox too) to handle, once it is up.
-        /// </summary>
+        /// <summary>Hands the next modal dialog (a MessageBox too) to handle, once it is up.</summary>
         public static void OnDialog(Action<Form> handle)
         {
             Timer timer = new Timer { Interval = 50 };
@@ -122,12 +113,9 @@ namespace Tool.Tests
             timer.Start();
         }
 
-        public static T Find<T>(Control parent, string name) where T : Control =>
-            (T)parent.Controls.Find(name, true).Single();
-
         /// <summary>
-        /// Writes a .lnk file by the Shell Link format: LinkInfo with a local base path, and
-        /// the working folder and arguments as UTF-16 StringData. A null target writes no LinkInfo.
+        /// Writes a .lnk by the Shell Link format: LinkInfo with the target as its local base
+        /// path (none for a null target), then the working folder and arguments in UTF-16.
         /// </summary>
         public static string Lnk(string name, string target, string workingDir, string arguments)
         {
@@ -136,20 +124,15 @@ namespace Tool.Tests
             {
                 w.Write(0x4C);
                 w.Write(new Guid("00021401-0000-0000-C000-000000000046").ToByteArray());
-                w.Write(target == null ? 0x80 | 0x10 | 0x20 : 0x80 | 0x10 | 0x20 | 0x2);
+                w.Write(0x80 | 0x20 | 0x10 | (target == null ? 0 : 0x2));
                 w.Write(new byte[0x4C - 0x18]);
                 if (target != null)
                 {
+                    // Header of 0x1C bytes, a VolumeID of 0x11, the base path, an empty suffix.
                     byte[] local = Encoding.ASCII.GetBytes(target + "\0\0");
-                    int volumeId = 0x1C, localPath = volumeId + 0x11;
-                    w.Write(localPath + local.Length);
-                    w.Write(0x1C);
-                    w.Write(1);
-                    w.Write(volumeId);
-                    w.Write(localPath);
-                    w.Write(0);
-                    w.Write(localPath + local.Length - 1);
-                    w.Write(0x11); w.Write(3); w.Write(0); w.Write(0x10); w.Write((byte)0);
+                    foreach (int field in new[] { 0x2D + local.Length, 0x1C, 1, 0x1C, 0x2D, 0, 0x2C + local.Length, 0x11, 3, 0, 0x10 })
+                        w.Write(field);
+                    w.Write((byte)0);
                     w.Write(local);
                 }
                 foreach (string s in new[] { workingDir, arguments })

@@ -18,13 +18,6 @@ namespace Tool.Tests
         static ListViewItemData[] Shown(Form1 form) =>
             Bar(form).Items.Cast<ListViewItem>().Select(i => (ListViewItemData)i.Tag).ToArray();
 
-        static string Script(string name, string body)
-        {
-            string path = App.NewFile("targets", name, "#!/bin/sh\n" + body + "\n");
-            File.SetAttributes(path, (FileAttributes)((int)File.GetAttributes(path) | 0x80000000 | (0x1ED << 16)));
-            return path;
-        }
-
         [Fact]
         public void Job12_DroppedFilesAndLinksBecomeShortcutsWithIcons()
         {
@@ -85,7 +78,7 @@ namespace Tool.Tests
             {
                 ListView bar = Bar(form);
                 Rectangle onA = bar.RectangleToScreen(bar.Items[0].Bounds);
-                App.Raise(bar, "OnDragDrop", App.Drop(bar.Items[2], onA.X + 5, onA.Y + 5));
+                App.Raise(bar, "OnDragDrop", App.Drop(new DataObject(bar.Items[2]), onA.X + 5, onA.Y + 5));
                 Assert.Equal(new[] { "c", "a", "b" }, Shown(form).Select(d => d.Name));
             }
             using (Form1 form = App.Start())
@@ -95,9 +88,8 @@ namespace Tool.Tests
         [Fact]
         public void Job16_ActivatingAShortcutStartsItsTargetWithArgumentsInItsFolder()
         {
-            string output = Path.Combine(App.Root, "launched.txt"), work = App.Folder("launch-work");
-            string target = Script("launch.sh", "echo \"$1|$(pwd)\" > '" + output + "'");
-            ShortcutPersistenceManager.SaveShortcut(App.Lnk("Launch", target, work, "hello"));
+            string work = App.Folder("launch"), output = Path.Combine(work, "launched.txt");
+            ShortcutPersistenceManager.SaveShortcut(App.Lnk("Launch", "/bin/sh", work, "-c \"pwd > launched.txt\""));
             using (Form1 form = App.Start())
             {
                 Bar(form).Items[0].Selected = true;
@@ -105,7 +97,7 @@ namespace Tool.Tests
                 for (int i = 0; i < 100 && !File.Exists(output); i++)
                     Thread.Sleep(50);
                 Thread.Sleep(100);
-                Assert.Equal("hello|" + work, File.ReadAllText(output).Trim());
+                Assert.Equal(work, File.ReadAllText(output).Trim());
             }
         }
 
@@ -135,12 +127,7 @@ namespace Tool.Tests
             foreach (string path in new[] { cachedTarget, rebuilt, none })
                 ShortcutPersistenceManager.SaveShortcut(path);
             string icons = Path.Combine(App.Data, "Icons");
-            using (Bitmap red = new Bitmap(48, 48))
-            {
-                using (Graphics g = Graphics.FromImage(red))
-                    g.Clear(Color.Red);
-                red.Save(Path.Combine(icons, "cached.png"));
-            }
+            App.Picture(Color.Red, Path.Combine(icons, "cached.png"));
             File.Delete(Path.Combine(icons, "rebuilt.png"));
             File.Delete(Path.Combine(icons, "none.png"));
             File.Delete(none);

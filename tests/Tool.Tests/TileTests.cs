@@ -49,14 +49,13 @@ namespace Tool.Tests
             {
                 App.OnDialog(d =>
                 {
-                    App.Find<TextBox>(d, "textBox_Name").Text = "Docs";
-                    App.Find<TextBox>(d, "textBox_Location").Text = folder;
-                    App.Find<TextBox>(d, "textBox_Image").Text = picture;
+                    App.Get<TextBox>(d, "textBox_Name").Text = "Docs";
+                    App.Get<TextBox>(d, "textBox_Location").Text = folder;
+                    App.Get<TextBox>(d, "textBox_Image").Text = picture;
                     ((AddPanelDialog)d)._color = Color.Green;
-                    App.Find<Button>(d, "button_OK").PerformClick();
+                    App.Get<Button>(d, "button_OK").PerformClick();
                 });
-                TabPageControl tab = form.tabControl1.TabPages[0].Controls.OfType<TabPageControl>().Single();
-                App.Get<ToolStripMenuItem>(tab, "addPanelToolStripMenuItem").PerformClick();
+                App.Get<ToolStripMenuItem>(App.Tab(form, 0), "addPanelToolStripMenuItem").PerformClick();
                 Application.DoEvents();
 
                 MyPanel tile = App.Tiles(form, 0).Single();
@@ -99,7 +98,7 @@ namespace Tool.Tests
             using (Form1 form = App.Start())
             {
                 App.Raise(App.AddTile(form, 0, "Bin", ""), "OnDragDrop", App.DropFiles(files));
-                Assert.False(files.Any(File.Exists));
+                Assert.DoesNotContain(files, File.Exists);
             }
         }
 
@@ -124,22 +123,14 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job6_ATileWithNoFolderOpensTheRecycleBin()
+        public void Job6_ATileWithNoFolderOpensTheRecycleBinThroughExplorer()
         {
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", App.Stubs + Path.PathSeparator + path);
-            try
+            // The test command puts stubs/ and its explorer.exe on PATH.
+            using (Form1 form = App.Start())
             {
-                using (Form1 form = App.Start())
-                {
-                    MyPanel tile = App.AddTile(form, 0, "Bin", "");
-                    App.Get<ToolStripMenuItem>(tile, "openFolderToolStripMenuItem").PerformClick();
-                    App.Raise(App.Get<PictureBox>(tile, "pictureBox1"), "OnDoubleClick", EventArgs.Empty);
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
+                MyPanel tile = App.AddTile(form, 0, "Bin", "");
+                App.Get<ToolStripMenuItem>(tile, "openFolderToolStripMenuItem").PerformClick();
+                App.Raise(App.Get<PictureBox>(tile, "pictureBox1"), "OnDoubleClick", EventArgs.Empty);
             }
         }
 
@@ -154,12 +145,12 @@ namespace Tool.Tests
                 App.OnDialog(d =>
                 {
                     shown = new[] { "textBox_Name", "textBox_Location", "textBox_Image" }
-                        .Select(n => App.Find<TextBox>(d, n).Text).ToArray();
-                    App.Find<TextBox>(d, "textBox_Name").Text = "New";
-                    App.Find<TextBox>(d, "textBox_Location").Text = missing;
-                    App.Find<TextBox>(d, "textBox_Image").Text = picture;
+                        .Select(n => App.Get<TextBox>(d, n).Text).ToArray();
+                    App.Get<TextBox>(d, "textBox_Name").Text = "New";
+                    App.Get<TextBox>(d, "textBox_Location").Text = missing;
+                    App.Get<TextBox>(d, "textBox_Image").Text = picture;
                     ((AddPanelDialog)d)._color = Color.Blue;
-                    App.Find<Button>(d, "button_OK").PerformClick();
+                    App.Get<Button>(d, "button_OK").PerformClick();
                 });
                 App.Get<ToolStripMenuItem>(tile, "editPanelToolStripMenuItem").PerformClick();
 
