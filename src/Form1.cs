@@ -80,21 +80,29 @@ namespace Tool
 
         private void listView1_DragDrop(object sender, DragEventArgs e)
         {
-            if (e.Data.GetData(DataFormats.FileDrop) is string[] files)
+            try
             {
-                foreach (string file in files)
-                    ShortcutPersistenceManager.SaveShortcut(file);
+                if (e.Data.GetData(DataFormats.FileDrop) is string[] files)
+                {
+                    foreach (string file in files)
+                        ShortcutPersistenceManager.SaveShortcut(file);
+                }
+                else if (e.Data.GetData(typeof(ListViewItem)) is ListViewItem item)
+                {
+                    // The dragged shortcut takes the place of the one it is dropped on, else the last.
+                    Point point = listView1.PointToClient(new Point(e.X, e.Y));
+                    ListViewItem over = listView1.GetItemAt(point.X, point.Y);
+                    List<string> names = listView1.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                    int to = over == null ? names.Count - 1 : over.Index;
+                    names.RemoveAt(item.Index);
+                    names.Insert(to, item.Text);
+                    ShortcutPersistenceManager.SaveOrder(names);
+                }
             }
-            else if (e.Data.GetData(typeof(ListViewItem)) is ListViewItem item)
+            catch (Exception ex)
             {
-                // The dragged shortcut takes the place of the one it is dropped on, else the last.
-                Point point = listView1.PointToClient(new Point(e.X, e.Y));
-                ListViewItem over = listView1.GetItemAt(point.X, point.Y);
-                List<string> names = listView1.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
-                int to = over == null ? names.Count - 1 : over.Index;
-                names.RemoveAt(item.Index);
-                names.Insert(to, item.Text);
-                ShortcutPersistenceManager.SaveOrder(names);
+                ShowSaveError(ex);
+                return;
             }
             ShortcutPersistenceManager.LoadShortcuts(listView1, imageList1);
         }
@@ -103,8 +111,25 @@ namespace Tool
         {
             if (listView1.SelectedItems.Count == 0)
                 return;
-            ShortcutPersistenceManager.DeleteShortcut(listView1.SelectedItems[0].Text);
+            try
+            {
+                ShortcutPersistenceManager.DeleteShortcut(listView1.SelectedItems[0].Text);
+            }
+            catch (Exception ex)
+            {
+                ShowSaveError(ex);
+                return;
+            }
             ShortcutPersistenceManager.LoadShortcuts(listView1, imageList1);
+        }
+
+        /// <summary>
+        /// A shortcuts file that can't be read is left as it is, and the bar is not changed.
+        /// </summary>
+        private static void ShowSaveError(Exception ex)
+        {
+            MessageBox.Show("Couldn't change the shortcuts:\n" + ex.Message,
+                "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void listView1_ItemActivate(object sender, EventArgs e)

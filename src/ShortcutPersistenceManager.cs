@@ -182,7 +182,18 @@ namespace Tool
             // names are added again.
             imageListLarge.Images.Clear();
 
-            var entries = LoadAll();
+            List<ShortcutEntry> entries;
+            try
+            {
+                entries = LoadAll();
+            }
+            catch (Exception ex)
+            {
+                // The bar stays empty; the file is left as it is.
+                MessageBox.Show("Error loading shortcuts:\n" + ex.Message,
+                    "Load Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                entries = new List<ShortcutEntry>();
+            }
             foreach (var entry in entries)
             {
                 try
@@ -364,7 +375,8 @@ namespace Tool
 
         private static List<ShortcutEntry> LoadAll()
         {
-            // A missing, unreadable or unparsable file, or a JSON null, all yield an empty list.
+            // A missing file or a JSON null yields an empty list. An unreadable or unparsable file
+            // throws, so that no caller saves over the shortcuts it holds.
             if (!File.Exists(JsonFile)) return new List<ShortcutEntry>();
             try
             {
@@ -372,9 +384,9 @@ namespace Tool
                 return JsonSerializer.Deserialize<List<ShortcutEntry>>(raw)
                        ?? new List<ShortcutEntry>();
             }
-            catch
+            catch (Exception ex)
             {
-                return new List<ShortcutEntry>();
+                throw new IOException("Couldn't read " + JsonFile + ":\n" + ex.Message, ex);
             }
         }
 

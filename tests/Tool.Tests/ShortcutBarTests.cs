@@ -102,6 +102,24 @@ namespace Tool.Tests
         }
 
         [Fact]
+        public void AnUnreadableShortcutsFileIsReportedAndNotSavedOver()
+        {
+            ShortcutPersistenceManager.SaveShortcut(App.NewFile("targets", "kept.sh"));
+            string json = Path.Combine(App.Data, "shortcuts.json"), broken = File.ReadAllText(json).TrimEnd().TrimEnd(']');
+            File.WriteAllText(json, broken);
+            int messages = 0;
+            App.OnDialog(d => { messages++; d.Close(); });
+            using (Form1 form = App.Start())
+            {
+                App.OnDialog(d => { messages++; d.Close(); });
+                App.Raise(Bar(form), "OnDragDrop", App.DropFiles(App.NewFile("targets", "new.sh")));
+                Assert.Empty(Shown(form));
+            }
+            Assert.Equal(2, messages);
+            Assert.Equal(broken, File.ReadAllText(json));
+        }
+
+        [Fact]
         public void SaveShortcut_IgnoresFoldersRenamesOnAnotherTargetAndRefusesAnUnresolvedLink()
         {
             string first = App.NewFile("one", "app.sh"), second = App.NewFile("two", "app.sh");
