@@ -182,7 +182,10 @@ namespace Tool
                     ImageName = _new._imageName;
                 if (File.Exists(ImageName))
                 {
+                    // The previous picture is disposed, so that its file is no longer locked.
+                    Image previous = pictureBox1.Image;
                     pictureBox1.Image = Image.FromFile(ImageName);
+                    previous?.Dispose();
                 }
             }
 

@@ -141,6 +141,7 @@ namespace Tool.Tests
             using (Form1 form = App.Start())
             {
                 MyPanel tile = App.AddTile(form, 0, "Old", App.Folder("old"), old);
+                Image previous = App.Get<PictureBox>(tile, "pictureBox1").Image;
                 string[] shown = null;
                 App.OnDialog(d =>
                 {
@@ -159,6 +160,8 @@ namespace Tool.Tests
                 Assert.Equal(Color.Blue.ToArgb(), tile.PanelColor.ToArgb());
                 Assert.StartsWith(Path.Combine(App.Data, "Images"), tile.ImageName);
                 Assert.True(App.Get<PictureBox>(tile, "pictureBox_BrokenLink").Visible);
+                // The previous picture is disposed, which releases its file.
+                Assert.Throws<ArgumentException>(() => previous.Width);
             }
         }
 
