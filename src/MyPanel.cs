@@ -6,14 +6,15 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.VisualBasic.FileIO;
 
 namespace Tool
 {
     public partial class MyPanel : UserControl
     {
         /// <summary>
-        /// A tile that moves dropped files into SaveLocation, or deletes them when SaveLocation is
-        /// empty.
+        /// A tile that moves dropped files into SaveLocation, or sends them to the recycle bin when
+        /// SaveLocation is empty.
         /// </summary>
         public int ChildIndex { get; internal set; }
         public int MaxIndex { get; private set; }
@@ -95,7 +96,7 @@ namespace Tool
             {
                 try
                 {
-                    File.Delete(s);
+                    FileSystem.DeleteFile(s, UIOption.OnlyErrorDialogs, RecycleOption.SendToRecycleBin);
                 }
                 catch(Exception ex)
                 {
