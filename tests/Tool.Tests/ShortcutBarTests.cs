@@ -19,7 +19,7 @@ namespace Tool.Tests
             Bar(form).Items.Cast<ListViewItem>().Select(i => (ListViewItemData)i.Tag).ToArray();
 
         [Fact]
-        public void Job12_DroppedFilesAndLinksBecomeShortcutsWithIcons()
+        public void DroppedFilesAndLinksBecomeShortcutsWithIcons()
         {
             string target = App.NewFile("targets", "tool.sh"), file = App.NewFile("targets", "notes.txt");
             string link = App.Lnk("Tool Link", target, App.Folder("work"), "--fast \"a b\"");
@@ -37,7 +37,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job13_SavedShortcutsShowAtStartAndAMissingTargetIsGreyed()
+        public void SavedShortcutsShowAtStartAndAMissingTargetIsGreyed()
         {
             string gone = App.NewFile("targets", "gone.sh");
             ShortcutPersistenceManager.SaveShortcut(App.NewFile("targets", "here.sh"));
@@ -54,7 +54,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job14_RemoveDeletesTheShortcutAndItsIcon()
+        public void RemoveDeletesTheShortcutAndItsIcon()
         {
             ShortcutPersistenceManager.SaveShortcut(App.NewFile("targets", "one.sh"));
             ShortcutPersistenceManager.SaveShortcut(App.NewFile("targets", "two.sh"));
@@ -70,7 +70,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job15_DraggingAShortcutWithinTheBarReordersItForGood()
+        public void DraggingAShortcutWithinTheBarReordersItForGood()
         {
             foreach (string name in new[] { "a.sh", "b.sh", "c.sh" })
                 ShortcutPersistenceManager.SaveShortcut(App.NewFile("targets", name));
@@ -86,7 +86,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job16_ActivatingAShortcutStartsItsTargetWithArgumentsInItsFolder()
+        public void ActivatingAShortcutStartsItsTargetWithArgumentsInItsFolder()
         {
             string work = App.Folder("launch"), output = Path.Combine(work, "launched.txt");
             ShortcutPersistenceManager.SaveShortcut(App.Lnk("Launch", "/bin/sh", work, "-c \"pwd > launched.txt\""));
@@ -156,7 +156,7 @@ namespace Tool.Tests
                 Assert.Equal(Color.Red.ToArgb(), ((Bitmap)shown[0].BaseImage).GetPixel(10, 10).ToArgb());
                 Assert.True(File.Exists(Path.Combine(icons, "rebuilt.png")));
                 Assert.False(File.Exists(Path.Combine(icons, "none.png")));
-                Assert.Equal(new Size(48, 48), shown[2].BaseImage.Size);
+                Assert.Equal(new Size(ShortcutPersistenceManager.IconSize, ShortcutPersistenceManager.IconSize), shown[2].BaseImage.Size);
             }
         }
 

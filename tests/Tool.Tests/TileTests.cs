@@ -14,7 +14,7 @@ namespace Tool.Tests
         public TileTests() => App.Reset();
 
         [Fact]
-        public void Job1_ProgramMainOpensTheWindowWithTheSavedBarAndTiles()
+        public void ProgramMainOpensTheWindowWithTheSavedBarAndTiles()
         {
             using (Form1 form = App.Start())
             {
@@ -42,7 +42,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job2_AddPanelMakesATileWithACopyOfThePicture()
+        public void AddPanelMakesATileWithACopyOfThePicture()
         {
             string folder = App.Folder("add"), picture = App.Picture(Color.Red);
             using (Form1 form = App.Start())
@@ -68,7 +68,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job3_DropOnATileMovesTheFilesAndReportsANameAlreadyThere()
+        public void DropOnATileMovesTheFilesAndReportsANameAlreadyThere()
         {
             string folder = App.Folder("move");
             App.NewFile("move", "taken.txt", "old");
@@ -92,7 +92,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job4_DropOnATileWithNoFolderDeletesTheFiles()
+        public void DropOnATileWithNoFolderDeletesTheFiles()
         {
             string[] files = { App.NewFile("bin", "a.txt"), App.NewFile("bin", "b.txt") };
             using (Form1 form = App.Start())
@@ -103,7 +103,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job5_BrokenLinkOnlyForAMissingFolderWhichRefusesDrops()
+        public void BrokenLinkOnlyForAMissingFolderWhichRefusesDrops()
         {
             string file = App.NewFile("keep", "a.txt");
             using (Form1 form = App.Start())
@@ -123,7 +123,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job6_ATileWithNoFolderOpensTheRecycleBinThroughExplorer()
+        public void ATileWithNoFolderOpensTheRecycleBinThroughExplorer()
         {
             // The test command puts stubs/ and its explorer.exe on PATH.
             using (Form1 form = App.Start())
@@ -135,7 +135,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job7_EditPanelComesUpFilledInAndChangesTheTile()
+        public void EditPanelComesUpFilledInAndChangesTheTile()
         {
             string old = App.Picture(Color.Red), picture = App.Picture(Color.Blue), missing = Path.Combine(App.Root, "gone");
             using (Form1 form = App.Start())
@@ -168,7 +168,7 @@ namespace Tool.Tests
         static void OpenMenu(MyPanel tile) => App.Raise(App.Get<ContextMenuStrip>(tile, "contextMenuStrip1"), "OnOpening", new CancelEventArgs());
 
         [Fact]
-        public void Job8_MoveUpAndDownWithinTheTabAndDisabledAtTheEnds()
+        public void MoveUpAndDownWithinTheTabAndDisabledAtTheEnds()
         {
             using (Form1 form = App.Start())
             {
@@ -190,7 +190,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job9_SendToListsTheOtherTabsAndMovesTheTileThere()
+        public void SendToListsTheOtherTabsAndMovesTheTileThere()
         {
             using (Form1 form = App.Start())
             {
@@ -206,7 +206,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job10_DeletePanelRemovesTheTileAndItsPictureForGood()
+        public void DeletePanelRemovesTheTileAndItsPictureForGood()
         {
             string picture = App.Picture(Color.Red);
             using (Form1 form = App.Start())
@@ -223,7 +223,7 @@ namespace Tool.Tests
         }
 
         [Fact]
-        public void Job11_TilesComeBackInOrderWithTheirSettings()
+        public void TilesComeBackInOrderWithTheirSettings()
         {
             string folder = App.Folder("kept"), picture = App.Picture(Color.Red);
             using (Form1 form = App.Start())
