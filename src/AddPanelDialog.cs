@@ -5,13 +5,13 @@ using System.Windows.Forms;
 
 namespace Tool
 {
+    /// <summary>
+    /// Asks for a tile's name, folder, colour and picture. A newly chosen picture is copied
+    /// into the program's Images folder, since deleting a tile deletes its picture file;
+    /// _imageName is then the copy's path, else "".
+    /// </summary>
     public partial class AddPanelDialog : Form
     {
-        /// <summary>
-        /// Asks for a tile's name, folder, colour and picture. A newly chosen picture is copied
-        /// into the program's Images folder, since deleting a tile deletes its picture file;
-        /// _imageName is then the copy's path, else "".
-        /// </summary>
         public string _label = "";
         public string _location = "";
         public Color _color = SystemColors.Control;

@@ -10,12 +10,12 @@ using Microsoft.VisualBasic.FileIO;
 
 namespace Tool
 {
+    /// <summary>
+    /// A tile that moves dropped files into SaveLocation, or sends them to the recycle bin when
+    /// SaveLocation is empty.
+    /// </summary>
     public partial class MyPanel : UserControl
     {
-        /// <summary>
-        /// A tile that moves dropped files into SaveLocation, or sends them to the recycle bin when
-        /// SaveLocation is empty.
-        /// </summary>
         public int ChildIndex { get; internal set; }
         public int MaxIndex { get; private set; }
         public string PanelName = "PanelName;";

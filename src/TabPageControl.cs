@@ -3,11 +3,11 @@ using System.Windows.Forms;
 
 namespace Tool
 {
+    /// <summary>
+    /// The contents of one tab: the tiles, in FlowControl.
+    /// </summary>
     public partial class TabPageControl : UserControl
     {
-        /// <summary>
-        /// The contents of one tab: the tiles, in FlowControl.
-        /// </summary>
         public TabPageControl()
         {
             InitializeComponent();
