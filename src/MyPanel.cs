@@ -166,21 +166,21 @@ namespace Tool
 
         private void editPanelToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AddPanelDialog _new = new AddPanelDialog(PanelName, SaveLocation, BackColor,ImageName);
+            AddPanelDialog dialog = new AddPanelDialog(PanelName, SaveLocation, BackColor,ImageName);
 
 
-            if(_new.ShowDialog() == DialogResult.OK)
+            if(dialog.ShowDialog() == DialogResult.OK)
             {
-                PanelName = _new._label;
+                PanelName = dialog._label;
                 label1.Text = PanelName;
 
-                SaveLocation = _new._location;
-                BackColor = _new._color;
-                PanelColor = _new._color;
+                SaveLocation = dialog._location;
+                BackColor = dialog._color;
+                PanelColor = dialog._color;
 
                 // An empty image name from the dialog keeps the current picture.
-                if (!String.IsNullOrEmpty(_new._imageName))
-                    ImageName = _new._imageName;
+                if (!String.IsNullOrEmpty(dialog._imageName))
+                    ImageName = dialog._imageName;
                 if (File.Exists(ImageName))
                 {
                     // The previous picture is disposed, so that its file is no longer locked.

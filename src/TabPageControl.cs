@@ -15,10 +15,10 @@ namespace Tool
 
         private void addPanelToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AddPanelDialog _new = new AddPanelDialog();
+            AddPanelDialog dialog = new AddPanelDialog();
 
-            if (_new.ShowDialog() == DialogResult.OK)
-                FlowControl.Controls.Add(new MyPanel(_new._label, _new._location, _new._color, _new._imageName));
+            if (dialog.ShowDialog() == DialogResult.OK)
+                FlowControl.Controls.Add(new MyPanel(dialog._label, dialog._location, dialog._color, dialog._imageName));
         }
     }
 }
